@@ -40,6 +40,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 	/// </summary>
 	void Awake(){
 		textosOnline = new TextosScript ();
+		conectadoAInternet = Application.internetReachability != NetworkReachability.NotReachable;
 	}
 	public void cargarPreguntas(){
 		StartCoroutine(cargarPregunta());

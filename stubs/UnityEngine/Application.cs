@@ -1,9 +1,10 @@
-// Stand-in for the Unity engine: the device's language, quitting, links, the log, random numbers
+// Stand-in for the Unity engine: the device's language and network, quitting, links, the log, random numbers
 // and PlayerPrefs, only what the scripts call.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Net.NetworkInformation;
 
 namespace UnityEngine
 {
@@ -12,8 +13,16 @@ namespace UnityEngine
 		Catalan, English, French, Italian, Portuguese, Russian, Spanish, Unknown
 	}
 
+	public enum NetworkReachability
+	{
+		NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork
+	}
+
 	public static class Application
 	{
+		/// <summary>Reachable while the machine has a network interface up.</summary>
+		public static NetworkReachability internetReachability => NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+
 		/// <summary>The process's culture (LANG), by the language's English name.</summary>
 		public static SystemLanguage systemLanguage
 		{
