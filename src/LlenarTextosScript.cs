@@ -70,6 +70,12 @@ public class LlenarTextosScript: MonoBehaviour {
 		if(llenarOffline)
 		{
 	
+			// Once the counter reaches the end of the array it goes back to 0 before the question
+			// is shown, so the first question follows the last one, also after a restart.
+			if(numPreguntaOffLine==datos.datosOffLine.Length)
+			{
+				numPreguntaOffLine=0;
+			}
 			// The offline comments are drawn from indexes 0 to 4, so every offline question must
 			// have at least five comments, each written as "nick-text" with a dash.
 			if(numPreguntaOffLine<datos.datosOffLine.Length)
@@ -109,13 +115,6 @@ public class LlenarTextosScript: MonoBehaviour {
 				comentarios[1].text=ponerC2[1].Trim();
 				comentarios[2].text=ponerC3[1].Trim();
 
-			}
-			// Once the counter reaches the end of the array it goes back to 0 and is then
-			// incremented, so the next question is index 1 and index 0 is not shown again until
-			// the next lap.
-			if(numPreguntaOffLine==datos.datosOffLine.Length)
-			{
-				numPreguntaOffLine=0;
 			}
 			llenarOffline=false;
 			numPreguntaOffLine++;
@@ -200,13 +199,13 @@ public class LlenarTextosScript: MonoBehaviour {
 						}
 					}
 					//comentarios.mostrar
-					nicks[0].text=ponerC1[0];
-					nicks[1].text=ponerC2[0];
-					nicks[2].text=ponerC3[0];
+					nicks[0].text=ponerC1[1];
+					nicks[1].text=ponerC2[1];
+					nicks[2].text=ponerC3[1];
 
-					comentarios[0].text=ponerC1[1].Trim();
-					comentarios[1].text=ponerC2[1].Trim();
-					comentarios[2].text=ponerC3[1].Trim();
+					comentarios[0].text=ponerC1[0].Trim();
+					comentarios[1].text=ponerC2[0].Trim();
+					comentarios[2].text=ponerC3[0].Trim();
 			
 			}catch(System.Exception ex)
 			{
