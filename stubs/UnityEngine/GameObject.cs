@@ -5,11 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Object
-	{
-	}
-
-	public class GameObject : Object
+	public class GameObject
 	{
 		public string name;
 		public bool activeSelf { get; private set; } = true;
@@ -44,7 +40,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Component : Object
+	public class Component
 	{
 		public GameObject gameObject { get; internal set; }
 
@@ -62,11 +58,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class Behaviour : Component
-	{
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		public void StartCoroutine(IEnumerator routine)
 		{
@@ -79,7 +71,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class ScriptableObject : Object
+	public class ScriptableObject
 	{
 		/// <summary>Makes an instance of the class of that name, from any loaded assembly.</summary>
 		public static ScriptableObject CreateInstance(string className)
