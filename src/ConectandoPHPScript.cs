@@ -78,10 +78,10 @@ public class ConectandoPHPScript : MonoBehaviour {
 		WWW download = new WWW(highscore_url, form);
 		yield return download;
 
-		// A failed request is only printed. Nothing retries, and the WWW object is disposed only
-		// on the success path.
+		// A failed request is only printed and nothing retries.
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			textosOnline.datosPreguntas = download.text;
@@ -164,6 +164,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			download.Dispose();
@@ -210,6 +211,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			textosOnline.datosComentarios = download.text;
@@ -260,6 +262,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			download.Dispose();
@@ -308,6 +311,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			download.Dispose();
@@ -355,6 +359,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			download.Dispose();
@@ -400,6 +405,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			download.Dispose();
@@ -450,6 +456,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			textosOnline.preguntasUsuarios = download.text;
@@ -530,6 +537,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)) {
 			print( "Error downloading: " + download.error);
+			download.Dispose();
 		}
 		else {
 			download.Dispose();

@@ -124,7 +124,7 @@ public class LlenarTextosScript: MonoBehaviour {
 		if(llenarOnline)
 		{
 			// Chooses a random index that differs from the one shown last, so the same online
-			// question never comes up twice in a row.
+			// question never comes up twice in a row unless it is the only one.
 			CambiaNumPregunta();
 	
 			codigoPreguntaOnline=datos.datosOnLine[numPreguntaOnLine].codigo;
@@ -256,12 +256,12 @@ public class LlenarTextosScript: MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Needs at least two online questions; with only one, the loop could never pick a different
-	/// index.
+	/// With only one online question the loop could never pick a different index, so that one is
+	/// shown again.
 	/// </summary>
 	void CambiaNumPregunta()
 	{
-		while(numPreguntaAnteriorOnline==numPreguntaOnLine)
+		while(numPreguntaAnteriorOnline==numPreguntaOnLine && (numPreguntaOnLine<0 || datos.datosOnLine.Length>1))
 		{
 			numPreguntaOnLine=UnityEngine.Random.Range(0,datos.datosOnLine.Length);
 		}
@@ -276,6 +276,8 @@ public class LlenarTextosScript: MonoBehaviour {
 		php.llenoDatosPreguntasUsuarios=false;
 		php.CargarPreguntasUsuario();
 		datos.cargoPreguntasUsuarios=false;
+		//la nueva ronda de calificar empieza otra vez en la primera pregunta
+		numPreguntaCalificar=-1;
 	}
 	/// <summary>
 	/// With more than 7 user questions one is chosen at random, never the same as the last; with

@@ -29,9 +29,27 @@ public class Reglas : PruebaDeJuego
 	public void PorcentajesOnline()
 	{
 		Jugar(enLinea: false);
-		escena.php.textosOnline.datosPreguntas = "1+a+b+2+1;2+c+d+1+1;";
+		escena.php.textosOnline.datosPreguntas = "1+a+b+2+1;2+c+d+1+1;3+e+f+0+0;";
 		escena.datos.CargarPreguntasOnline();
-		Assert.Equal(new[] { 67, 33, 50, 50 }, escena.datos.datosOnLine.SelectMany(p => new[] { p.porcentaje1, p.porcentaje2 }));
+		Assert.Equal(new[] { 67, 33, 50, 50, 0, 0 }, escena.datos.datosOnLine.SelectMany(p => new[] { p.porcentaje1, p.porcentaje2 }));
+	}
+
+	[Fact]
+	public void UnaSolaPreguntaOnline()
+	{
+		//con una sola pregunta en el servidor, la siguiente es otra vez esa
+		Jugar(enLinea: false, preparar: () => {
+			escena.php.textosOnline.datosPreguntas = "1+a+b+0+0;";
+			escena.php.llenoDatosPreguntas = true;
+		});
+		Esperar(() => escena.php.llenoDatosComentarios);
+		Assert.True(System.Threading.Tasks.Task.Run(() => {
+			escena.botones.Likes();
+			Cuadros(1);
+			escena.botones.Likes();
+			Cuadros(1);
+		}).Wait(5000));
+		Assert.Equal(1, escena.llenarTextos.codigoPreguntaOnline);
 	}
 
 	[Fact]

@@ -153,6 +153,12 @@ public class Trabajos : PruebaDeJuego
 		Assert.Equal(System.Math.Min(7, total).ToString(), Texto("numPreguntaCalificar"));
 		Assert.True(escena.botones.btnOkCalificar.interactable);
 		Assert.False(escena.botones.btnPositivo.interactable || escena.botones.btnNegativo.interactable);
+
+		//la ronda siguiente empieza otra vez por la primera pregunta
+		escena.botones.AgregarPreguntasOK();
+		Esperar(() => escena.datos.cargoPreguntasUsuarios);
+		escena.botones.AbrirPreguntaPropia();
+		Assert.Equal(escena.datos.datosPregUsuarios[0].pregunta1, Texto("pregunta1Calificar"));
 	}
 
 	[Fact]
