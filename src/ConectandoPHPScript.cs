@@ -25,7 +25,7 @@ public class ConectandoPHPScript : MonoBehaviour {
 	/// This holds the English endpoint until cargarPregunta runs. That method overwrites it in
 	/// place and never resets it, so a flag cleared later does not switch the endpoint back.
 	/// </summary>
-	string highscore_url = "http://quiz.example/ENconectar.php";
+	string conectar_url = "http://quiz.example/ENconectar.php";
 	/// <summary>
 	/// Every request sends this value as "myform_hash" next to its own fields.
 	/// </summary>
@@ -53,29 +53,29 @@ public class ConectandoPHPScript : MonoBehaviour {
 	IEnumerator cargarPregunta()
 	{
 		if (espanol) {
-			highscore_url = "http://quiz.example/conectar.php";
+			conectar_url = "http://quiz.example/conectar.php";
 		}
 		if (portugues) {
-			highscore_url = "http://quiz.example/PTconectar.php";
+			conectar_url = "http://quiz.example/PTconectar.php";
 		}
 		if (frances) {
-			highscore_url = "http://quiz.example/FRconectar.php";
+			conectar_url = "http://quiz.example/FRconectar.php";
 		}
 		if (italiano) {
-			highscore_url = "http://quiz.example/ITconectar.php";
+			conectar_url = "http://quiz.example/ITconectar.php";
 		}
 		if (ruso) {
-			highscore_url = "http://quiz.example/RUconectar.php";
+			conectar_url = "http://quiz.example/RUconectar.php";
 		}
 		if (testing) {
-			highscore_url = "http://quiz.example/ZTESTconectar.php";
+			conectar_url = "http://quiz.example/ZTESTconectar.php";
 		}
 
 
 		WWWForm form = new WWWForm();
 		form.AddField("myform_hash", hash);
 
-		WWW download = new WWW(highscore_url, form);
+		WWW download = new WWW(conectar_url, form);
 		yield return download;
 
 		// A failed request is only printed and nothing retries.

@@ -45,24 +45,24 @@ public class InglesScript : MonoBehaviour {
 
 
 	void Awake(){
-		bool ingles = false;
+		bool otroIdioma = false;
 		if (Application.systemLanguage == SystemLanguage.Spanish | Application.systemLanguage == SystemLanguage.Catalan) {
-			ingles = true;
+			otroIdioma = true;
 		}
 		if (Application.systemLanguage == SystemLanguage.Italian) {
-			ingles = true;
+			otroIdioma = true;
 		}
 		if (Application.systemLanguage == SystemLanguage.French) {
-			ingles = true;
+			otroIdioma = true;
 		}
 		if (Application.systemLanguage == SystemLanguage.Portuguese) {
-			ingles = true;
+			otroIdioma = true;
 		}
 		// When testing, the English texts are applied whatever the system language is.
 		if (testing) {
-			ingles = false;
+			otroIdioma = false;
 		}
-		if (ingles == false) {
+		if (otroIdioma == false) {
 			btnComparacion.text= "Create your question";
 			btnComentarios.text= "Comments";
 			txtComentarios.text= "Random Comments";

@@ -89,15 +89,15 @@ public class ManejadorBotonesScript : MonoBehaviour {
 		// text are filled in.
 		if(llenarTextos.codigoPreguntaOnline!=0 && nickHecho.text!=string.Empty && comentarioHecho.text!=string.Empty)
 		{
-			string aux=nickHecho.text;
+			string nick=nickHecho.text;
 			// '+' separates the fields of a comment and ';' separates comments in the server data,
 			// so both are replaced before sending to keep the parsing correct.
-			aux=aux.Replace("+"," ");
-			aux=aux.Replace(";",":");
-			string aux2=comentarioHecho.text;
-			aux2=aux2.Replace("+"," ");
-			aux2=aux2.Replace(";",":");
-			php.InsertarComentarios(llenarTextos.codigoPreguntaOnline,aux,aux2);
+			nick=nick.Replace("+"," ");
+			nick=nick.Replace(";",":");
+			string texto=comentarioHecho.text;
+			texto=texto.Replace("+"," ");
+			texto=texto.Replace(";",":");
+			php.InsertarComentarios(llenarTextos.codigoPreguntaOnline,nick,texto);
 		}
 		nickHecho.text=string.Empty;
 		comentarioHecho.text=string.Empty;
