@@ -144,9 +144,9 @@ public class DatosScript : MonoBehaviour {
 			int totalVotos =  int.Parse(dato [3]) + int.Parse (dato [4]);
 			// This adds 1 to offset truncation. For example, 2 and 1 votes give 66+1=67 and 33. If
 			// both counts are 0, both percentages are 0.
-			datosOnLine [i].porcentaje1 = totalVotos == 0 ? 0 : (int)(((float)(int.Parse(dato[3])) / (float)totalVotos) * 100f) + 1;
+			datosOnLine [i].porcentaje1 = totalVotos == 0 ? 0 : (int)(((float)int.Parse(dato[3]) / totalVotos) * 100f) + 1;
 			datosOnLine [i].numeros1 = int.Parse (dato [3]);
-			datosOnLine [i].porcentaje2 = totalVotos == 0 ? 0 : (int)(((float)(int.Parse(dato[4])) / (float)totalVotos)*100f);
+			datosOnLine [i].porcentaje2 = totalVotos == 0 ? 0 : (int)(((float)int.Parse(dato[4]) / totalVotos)*100f);
 
 			// This keeps the sum at 100 or below. For example, 1 and 1 votes give 51+50=101, which
 			// is brought back to 50.

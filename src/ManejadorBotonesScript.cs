@@ -229,7 +229,7 @@ public class ManejadorBotonesScript : MonoBehaviour {
 	{
 		//ver el numero de preguntas otorgadas
 		int numPreguntaMaxCalificar=7;
-		if(llenarTextos.numeroPreguntasACalificar<7)
+		if(llenarTextos.numeroPreguntasACalificar<numPreguntaMaxCalificar)
 		{
 			numPreguntaMaxCalificar=llenarTextos.numeroPreguntasACalificar;
 		}
